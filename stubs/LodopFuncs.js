@@ -12,9 +12,6 @@ var LODOP_STANDIN = {
         this.pages.push("");
     },
     ADD_PRINT_HTM: function (top, left, width, height, html) {
-        if (this.pages.length === 0) {
-            this.pages.push("");
-        }
         this.pages[this.pages.length - 1] += html;
     },
     PRINT: function () {

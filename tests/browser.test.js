@@ -13,7 +13,7 @@ test.before(async () => {
 test.after(() => browser.close());
 
 async function printed(page) {
-    await page.waitForFunction(() => getLodop().printed.length > 0 || document.getElementById("txt_printcount").value === "0");
+    await page.waitForFunction(() => getLodop().printed.length > 0);
     return page.evaluate(() => getLodop().printed);
 }
 
