@@ -8,7 +8,7 @@ namespace ExampleLodop
     {
         public string KaPianBH
         {
-            get { return Request.QueryString["kapianbh"]; }
+            get { return Request.QueryString["kapianbh"] ?? ""; }
         }
 
         /// <summary>
@@ -239,8 +239,6 @@ namespace ExampleLodop
         {
             if (!IsPostBack)
             {
-                // KaPianBH is null when the kapianbh query parameter is absent, and Split then
-                // throws.
                 string[] strKaPianBH = KaPianBH.Split(',');
                 string htmlPath = Server.MapPath("~/html_template.htm");
                 System.IO.StreamReader sr = new System.IO.StreamReader(htmlPath);
