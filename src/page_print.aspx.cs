@@ -99,7 +99,7 @@ namespace ExampleLodop
         /// </summary>
         /// <param name="as_itemvalue"></param>
         /// <returns></returns>
-        public string AddItemValueButtomLine(string as_itemvalue)
+        public string AddItemValueBottomLine(string as_itemvalue)
         {
             // The value is inserted as raw HTML without encoding.
             string printingString = "<label style=\"border-bottom:1px solid black;\">" + as_itemvalue + "</label>";
@@ -123,7 +123,7 @@ namespace ExampleLodop
             foreach (DataRow printStyleRow in atable_printstyle.Rows)
             {
                 string itemName = printStyleRow["itemname"].ToString();
-                string itemParenteName = printStyleRow["itemparename"].ToString();
+                string itemParentName = printStyleRow["itemparename"].ToString();
                 string printStyle = printStyleRow["printstyle"].ToString();
                 string printFormat = printStyleRow["printformat"].ToString();
                 string dataSource = printStyleRow["datasource"].ToString();
@@ -166,17 +166,17 @@ namespace ExampleLodop
                         StringBuilder sbCheckBox = new StringBuilder();
                         foreach (DataRow ddwRow in ddwTable.Rows)
                         {
-                            string cheboxValue = ddwRow["codeid"].ToString();
-                            string chetboxText = ddwRow["codename"].ToString();
+                            string checkboxValue = ddwRow["codeid"].ToString();
+                            string checkboxText = ddwRow["codename"].ToString();
                             // Only an exact string match ticks a box, so at most the options
                             // sharing the stored code are checked and all others print unticked.
-                            if (cheboxValue == codeValue)
+                            if (checkboxValue == codeValue)
                             {
-                                sbCheckBox.Append("<input type=\"checkbox\" checked=\"checked\" />" + chetboxText);
+                                sbCheckBox.Append("<input type=\"checkbox\" checked=\"checked\" />" + checkboxText);
                             }
                             else
                             {
-                                sbCheckBox.Append("<input type=\"checkbox\" />" + chetboxText);
+                                sbCheckBox.Append("<input type=\"checkbox\" />" + checkboxText);
                             }
                         }
                         codeValue = sbCheckBox.ToString();
@@ -223,7 +223,7 @@ namespace ExampleLodop
                     #region 添加单元格下划线
                     if (isBottomline)
                     {
-                        codeValue = AddItemValueButtomLine(codeValue);
+                        codeValue = AddItemValueBottomLine(codeValue);
                     }
                     #endregion
                     // Every occurrence of [itemName] is replaced, and rows are applied in
