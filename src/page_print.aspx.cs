@@ -28,8 +28,7 @@ namespace ExampleLodop
             {
                 for (int i = 0; i < splitddd.Length; i++)
                 {
-                    string subitemstr = splitddd[i];
-                    string[] subitems = subitemstr.Split(',');
+                    string[] subitems = splitddd[i].Split(',');
                     if (subitems.Length >= 2)
                     {
                         ddwTable.Rows.Add(subitems[0], subitems[1]);
@@ -102,8 +101,7 @@ namespace ExampleLodop
         public string AddItemValueBottomLine(string as_itemvalue)
         {
             // The value is inserted as raw HTML without encoding.
-            string printingString = "<label style=\"border-bottom:1px solid black;\">" + as_itemvalue + "</label>";
-            return printingString;
+            return "<label style=\"border-bottom:1px solid black;\">" + as_itemvalue + "</label>";
         }
 
         /// <summary>
